@@ -138,7 +138,7 @@ namespace RG_Password_Safe.Data
 			}
 
 			// Sequential letters
-			for (int s = 0; s < 24; s++)
+			for (int s = 0; s < 25; s++)
 			{
 				string sFront = seqAlphabet.Substring(s, 2);
 				string sRev = ReversedString(sFront);
