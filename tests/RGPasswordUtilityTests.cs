@@ -1,4 +1,3 @@
-using System.Linq;
 using RG_Password_Safe.Data;
 using Xunit;
 
