@@ -11,6 +11,7 @@ namespace RG_Password_Safe.Tests
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			Directory.CreateDirectory(dir);
+			string cwd = Directory.GetCurrentDirectory();
 			try
 			{
 				string oldPath = Path.Combine(dir, "safe.rgcrypt");
@@ -27,9 +28,15 @@ namespace RG_Password_Safe.Tests
 				Assert.Throws<IOException>(() => RGUtility.RenameRGCryptFile(oldPath, "renamed.rgcrypt"));
 				Assert.Equal("other", File.ReadAllText(oldPath));
 				Assert.Equal("secret", File.ReadAllText(newPath));
+
+				// A bare file name stays in the current folder.
+				Directory.SetCurrentDirectory(dir);
+				Assert.Equal("bare.rgcrypt", RGUtility.RenameRGCryptFile("safe.rgcrypt", "bare.rgcrypt"));
+				Assert.Equal("other", File.ReadAllText(Path.Combine(dir, "bare.rgcrypt")));
 			}
 			finally
 			{
+				Directory.SetCurrentDirectory(cwd);
 				Directory.Delete(dir, true);
 			}
 		}

@@ -19,7 +19,7 @@ namespace RG_Password_Safe.Data
 				string newfilePath = Path.GetDirectoryName(filePath);
 				// The file stays in its directory and no extension is added, so newFileName must
 				// carry any extension wanted.
-				newfilePath+=Path.DirectorySeparatorChar+newFileName;					
+				newfilePath = Path.Combine(newfilePath, newFileName);					
 
 				// File.Move throws if a file with the new name already exists.
 				File.Move(filePath, newfilePath);
