@@ -38,7 +38,7 @@ namespace RG_Password_Safe.Data
 			int nSeqNumber = 0;
 			
 			// Counters
-			int nRepeatChar = 0;
+			int nPrevCharClass = 0;
 			int nUpperChar = 0;
 			int nLowerChar = 0;
 			int nNumberChar = 0;
@@ -80,47 +80,47 @@ namespace RG_Password_Safe.Data
 				if (char.IsUpper(c))
 				{
 					nUpperChar++;
-					// nRepeatChar holds the class of the previous classified character (1 upper, 2
+					// nPrevCharClass holds the class of the previous classified character (1 upper, 2
 					// lower, 3 digit, 4 symbol); characters in none of these, such as spaces,
 					// leave it unchanged.
-					if (nRepeatChar == 1)
+					if (nPrevCharClass == 1)
 					{
 						nConsecAlphaUC++;
 					}
-					nRepeatChar = 1;
+					nPrevCharClass = 1;
 				}
 				
 				// Lowercase letters
 				if (char.IsLower(c))
 				{
 					nLowerChar++;
-					if (nRepeatChar == 2)
+					if (nPrevCharClass == 2)
 					{
 						nConsecAlphaLC++;
 					}
-					nRepeatChar = 2;
+					nPrevCharClass = 2;
 				}
 				
 				// Numbers
 				if (char.IsDigit(c))
 				{
 					nNumberChar++;
-					if (nRepeatChar == 3)
+					if (nPrevCharClass == 3)
 					{
 						nConsecNumber++;
 					}
-					nRepeatChar = 3;
+					nPrevCharClass = 3;
 				}
 				
 				// Special characters
 				if ((char.IsSymbol(c)) || (char.IsPunctuation(c)))
 				{
 					nSymbolChar++;
-					if (nRepeatChar == 4)
+					if (nPrevCharClass == 4)
 					{
 						nConsecSymbol++;
 					}
-					nRepeatChar = 4;
+					nPrevCharClass = 4;
 				}
 				
 				// Duplicate letter Check
