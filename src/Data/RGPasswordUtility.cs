@@ -74,7 +74,7 @@ namespace RG_Password_Safe.Data
 				}
 			}
 			
-			foreach(char c in password.ToCharArray())
+			foreach(char c in password)
 			{
 				// Upper case letters
 				if (char.IsUpper(c))
@@ -326,8 +326,7 @@ namespace RG_Password_Safe.Data
 		    }
 			char[] chars = str.ToCharArray();
 			Array.Reverse(chars);
-			string sResult = new string(chars);
-			return sResult;
+			return new string(chars);
 		}
 	}
 	
